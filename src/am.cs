@@ -1,0 +1,6 @@
+using System;
+
+internal class am : System.Attribute
+{
+    public am(String e) { }
+}
