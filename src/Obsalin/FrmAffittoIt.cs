@@ -6,11 +6,36 @@ using AnyDM.Model;
 using AnyDM.Util;
 
 using Obsalin.Property;
+using Obsalin.AffittoIt.Properties;
 
 namespace Obsalin
 {
     public partial class FrmAffittoIt : FrmWithCallBack
     {
+        private readonly AppSession Session;
+
+        public FrmAffittoIt(AppSession session)
+        {
+            InitializeComponent();
+            Session = session;
+            ToolName = session.Name;
+            SignInUri = "https://permits.affitto.it/user/login/";
+            TranslateForm();
+        }
+
+        private async void BtnProses_Click(object sender, EventArgs e)
+        {
+            if (await AutoLogin()) await GetList();
+            else MB.DoWarning(CT.Current.NeedLoginFirst);
+        }
+
+        private void BtnContinue_Click(object sender, EventArgs e) => ScrollAndNextPage();
+
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var Frm = new FrmAffittoItSetting(Session)) Frm.ShowDialog(this);
+        }
+
         string GetCategoryId (string Category)
         {
             var Category_Id = "";

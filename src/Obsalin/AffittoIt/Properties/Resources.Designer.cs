@@ -55,5 +55,17 @@ namespace Obsalin.AffittoIt.Properties {
                 resourceCulture = value;
             }
         }
+
+        internal static string BlockIMage {
+            get {
+                return ResourceManager.GetString("BlockIMage", resourceCulture);
+            }
+        }
+
+        internal static string GetDetailsData {
+            get {
+                return ResourceManager.GetString("GetDetailsData", resourceCulture);
+            }
+        }
     }
 }
