@@ -13,7 +13,8 @@ namespace AnyDM.Util
         public NumericUpDown edtDelay = new NumericUpDown { Width = 50 };
         public CheckBox chkIsSkipImages = new CheckBox { Text = "Skip images", AutoSize = true };
         public CheckBox edtDirectuy = new CheckBox { Text = "Direct", AutoSize = true };
-        public DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, ColumnCount = 4 };
+        public DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, ColumnCount = 4,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         private readonly Label LblCategory = new Label { AutoSize = true };
 
         public LogPanel()

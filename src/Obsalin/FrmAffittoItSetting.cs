@@ -122,7 +122,7 @@ namespace Obsalin
 
                 step = 3;
                 this.Session.Cfg.Username = this.Username.Text;
-                this.Session.Cfg.Password = this.Password.Text.EncryptRSA("");
+                this.Session.Cfg.Password = this.Password.Text.EncryptRSA("YOUR_RSA_KEY");
                 this.Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
                 this.Session.Cfg.IntervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
                 this.Session.Cfg.IntervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
@@ -131,7 +131,7 @@ namespace Obsalin
                 this.Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
-                this.Session.LastUpdate = DateTime.Now;
+                this.Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
