@@ -16,13 +16,24 @@ namespace Obsalin.Tests
     {
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        static Ui() => Application.ThreadException += (sender, e) => Errors.Add(e.Exception);
+        /// <summary>Keeps what the posted callbacks of async void handlers throw.</summary>
+        class Recording : SynchronizationContext
+        {
+            readonly WindowsFormsSynchronizationContext Forms = new WindowsFormsSynchronizationContext();
+
+            public override void Post(SendOrPostCallback callback, object state) => Forms.Post(s =>
+            {
+                try { callback(s); }
+                catch (Exception Ex) { Errors.Add(Ex); }
+            }, state);
+        }
 
         public static FrmAffittoIt Start()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var Frm = new FrmAffittoIt(new AppSession("AffittoIt", "Affitto.it", new AppSettings()));
             Frm.Show();
+            SynchronizationContext.SetSynchronizationContext(new Recording());
+            Errors.Clear();
             return Frm;
         }
 
@@ -46,12 +57,12 @@ namespace Obsalin.Tests
             (type ?? owner.GetType()).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>Runs the action on the first open form of type T once it shows up, while the caller's modal job runs.</summary>
-        public static void OnOpen<T>(Action<T> action) where T : Form
+        public static void OnOpen<T>(Action<T> action, Func<T, bool> which = null) where T : Form
         {
             var Tick = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
             Tick.Tick += delegate
             {
-                var Open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var Open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (Open == null) return;
                 Tick.Dispose();
                 action(Open);
