@@ -28,6 +28,7 @@ namespace Sunny.UI
             Controls.Add(Bar);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
+            StartPosition = FormStartPosition.CenterParent;
         }
     }
 
