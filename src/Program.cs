@@ -3,13 +3,15 @@ using System.Windows.Forms;
 
 namespace Obsalin
 {
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.Run(new FrmAffittoIt(new AppSession("AffittoIt", "Affitto.it", new AppSettings())));
+            Application.Run(MainWindow());
         }
+
+        public static FrmAffittoIt MainWindow() => new FrmAffittoIt(new AppSession("AffittoIt", "Affitto.it", new AppSettings()));
     }
 }

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Obsalin.Tests
 {
-    /// <summary>Starts the main window as Program.Main does and pumps its messages while a job runs.</summary>
+    /// <summary>Starts the main window that Program.Main runs and pumps its messages while a job runs.</summary>
     static class Ui
     {
         public static readonly List<Exception> Errors = new List<Exception>();
@@ -30,7 +30,7 @@ namespace Obsalin.Tests
 
         public static FrmAffittoIt Start()
         {
-            var Frm = new FrmAffittoIt(new AppSession("AffittoIt", "Affitto.it", new AppSettings()));
+            var Frm = Program.MainWindow();
             Frm.Show();
             SynchronizationContext.SetSynchronizationContext(new Recording());
             Errors.Clear();
