@@ -67,13 +67,14 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void GetDetailRunsBothScriptsAndAddsNoRowForBlankOnes()
+        public void GetDetailHandsItsFailureToItsCallerAndAddsNoRowForBlankScripts()
         {
-            using (var Frm = LoggedIn())
+            using (var Frm = Ui.Start())
             {
+                Assert.IsType<NullReferenceException>(Ui.Run(Frm.GetDetail().ContinueWith(t => t.Exception.InnerException)));
+                Assert.True(Ui.Run(Frm.AutoLogin()));
                 Frm.Log.chkIsSkipImages.Checked = true;
-                Frm.GetDetail();
-                Ui.Until(() => false, 1000);
+                Assert.Null(Ui.Run(Frm.GetDetail().ContinueWith(t => t.Exception)));
                 Assert.Equal(0, Frm.Result.Grid.Rows.Count);
                 Assert.Empty(Ui.Errors);
             }

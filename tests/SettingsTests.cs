@@ -55,7 +55,7 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void ResetPreviewAndAnEmptyInterval()
+        public void ResetPreviewAndAnEmptyIntervalThatWritesNothing()
         {
             var Session = new AppSession("AffittoIt", "Affitto.it", new AppSettings { IntervalListMin = 7, IntervalDetailMax = 8 });
             using (var Dialog = new FrmAffittoItSetting(Session))
@@ -72,14 +72,22 @@ namespace Obsalin.Tests
                 Type(Dialog, "FilterPhoneInitial", "33;34");
                 Assert.Equal("+39 33...●●●●●●●、+39 34...●●●●●●● ‐ " + CT.Current.PhoneInitial, (string) Ui.Field(Dialog, "FilterPhoneInitialInfo").Text);
 
+                Type(Dialog, "Username", "mario");
                 Type(Dialog, "IntervalDetailMax", "");
                 var Output = new StringWriter();
                 var Before = Console.Out;
+                var Shown = false;
+                Ui.OnOpen<Form>(Box =>
+                {
+                    Shown = true;
+                    Box.Close();
+                }, Box => Box != Dialog);
                 Console.SetOut(Output);
                 try { Press(Dialog, "btnOK"); }
                 finally { Console.SetOut(Before); }
                 Assert.StartsWith("[PomeServer] Step=3, Message=", Output.ToString());
-                Assert.Equal(8, Session.Cfg.IntervalDetailMax);
+                Assert.True(Shown);
+                Assert.Equal(("", 7, 8), (Session.Cfg.Username, Session.Cfg.IntervalListMin, Session.Cfg.IntervalDetailMax));
             }
         }
     }

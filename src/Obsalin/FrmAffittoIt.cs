@@ -218,7 +218,7 @@ namespace Obsalin
 
                 for (i = 1; i <= Total; i++)
                 {
-                    GetDetail();
+                    await GetDetail();
                     Result.StatusStrip("Status", "Current ID " + i);
                     AddLog(String.Format(CT.Current.GetDetailsCompleted, i));
                 }
@@ -231,7 +231,7 @@ namespace Obsalin
             }
         }
         
-        public async void GetDetail()
+        public async Task GetDetail()
         {
             if (Log.chkIsSkipImages.Checked)
             {

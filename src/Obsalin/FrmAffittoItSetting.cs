@@ -121,6 +121,8 @@ namespace Obsalin
                     this.FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1);
 
                 step = 3;
+                foreach (var Box in new[] { this.IntervalListMin, this.IntervalListMax, this.IntervalNextPageMin, this.IntervalNextPageMax, this.IntervalDetailMin, this.IntervalDetailMax })
+                    Convert.ToInt32(Box.Text); // throws before any setting is written
                 this.Session.Cfg.Username = this.Username.Text;
                 this.Session.Cfg.Password = this.Password.Text.EncryptRSA("YOUR_RSA_KEY");
                 this.Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
@@ -136,6 +138,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"Step={step}, Message={ex.Message}", "[PomeServer]");
+                MessageBox.Show(ex.Message);
             }
         }
 
