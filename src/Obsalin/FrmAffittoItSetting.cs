@@ -22,14 +22,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblRangeList;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblRangeNextPage;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblRangeDetail;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -73,7 +73,7 @@ namespace Obsalin
                 this.SetFilterPhoneInitial();
         }
 
-        private void FrmIndonetworkCoIdSetting_Load(object sender, EventArgs e)
+        private void FrmAffittoItSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(this.Session.Cfg);
             this.SdhInit = true;
