@@ -29,6 +29,4 @@ namespace Obsalin
     }
 }
 
-namespace Obsalin.Property { }
-
 namespace Obsalin.Shared { }

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using AnyDM.Model;
 using AnyDM.Util;
 
-using Obsalin.Property;
 using Obsalin.AffittoIt.Properties;
 
 namespace Obsalin
@@ -83,28 +82,28 @@ namespace Obsalin
 
         public void TranslateForm()
         {
-            var Thing = CT.Current;
-            LblCategory.Text = Thing.Category;
-            LblLimitResults.Text = Thing.LimitResults;
-            LblData.Text = Thing.Data;
-            LblSaveToList.Text = Thing.SaveToList;
-            LblOptions.Text = Thing.Options;
+            var Captions = CT.Current;
+            LblCategory.Text = Captions.Category;
+            LblLimitResults.Text = Captions.LimitResults;
+            LblData.Text = Captions.Data;
+            LblSaveToList.Text = Captions.SaveToList;
+            LblOptions.Text = Captions.Options;
             
-            IsDebug.Text = Thing.IsDebug;
-            IsLoadImages.Text = Thing.IsLoadImages;
+            IsDebug.Text = Captions.IsDebug;
+            IsLoadImages.Text = Captions.IsLoadImages;
             
-            BtnProses.Text = Thing.Start;
-            BtnContinue.Text = Thing.Continue;
-            BtnExportToExcel.Text = Thing.ExportToExcel;
-            BtnOtherOptions.Text = Thing.OtherOptions;
-            BtnActions.Text = Thing.Actions;
+            BtnProses.Text = Captions.Start;
+            BtnContinue.Text = Captions.Continue;
+            BtnExportToExcel.Text = Captions.ExportToExcel;
+            BtnOtherOptions.Text = Captions.OtherOptions;
+            BtnActions.Text = Captions.Actions;
             
-            MnClearCache.Text = Thing.ClearCache;
-            MnTest.Text = Thing.Test;
+            MnClearCache.Text = Captions.ClearCache;
+            MnTest.Text = Captions.Test;
             
-            TabProcess.Text = Thing.Process;
-            TabResult.Text = Thing.Results;
-            TabLogs.Text = Thing.Logs;
+            TabProcess.Text = Captions.Process;
+            TabResult.Text = Captions.Results;
+            TabLogs.Text = Captions.Logs;
             
             Log?.Translate();
             Result?.Translate();
@@ -112,12 +111,10 @@ namespace Obsalin
 
         public async Task<bool> AutoLogin()
         {
-            var Status = false;
-            var Result = 0;
             if (IsDebug.Checked) AddLog(CT.Current.StartingBrowser);
                 
-            Result = await AddBrowserAsync("");
-            if (DebugResult(Result)) return Status;
+            var Result = await AddBrowserAsync("");
+            if (DebugResult(Result)) return false;
 
             if (IsDebug.Checked) AddLog(String.Format(CT.Current.LoginWith,"Facebook"));
             
@@ -127,7 +124,7 @@ namespace Obsalin
 
             if (IsDebug.Checked) AddLog(String.Format(CT.Current.LoginWith,"Facebook"));
 
-            var Max = sys.DecodeDateTimeMinutes();
+            var Started = sys.DecodeDateTimeMinutes();
             var Logged = false;
             var Url = "";
             await WaitForContents((str)=> {
@@ -146,11 +143,10 @@ namespace Obsalin
                 
                 return false;
             }
-            ,ExecuteScript("return window.location.href;","About blank", 200),"Logged",(UInt32) 5000);
+            ,ExecuteScript("return window.location.href;","About blank", 200),"Logged",5000);
             
-            System.Console.WriteLine($"Dari Akhir {sys.DecodeDateTimeMinutes()} Mulai {Max} url {Url}");
-            if (Logged) Status = true;
-            return Status;
+            Console.WriteLine($"Dari Akhir {sys.DecodeDateTimeMinutes()} Mulai {Started} url {Url}");
+            return Logged;
         }
 
         public async void ScrollAndNextPage()
@@ -160,17 +156,17 @@ namespace Obsalin
             
             if (Url.Contains(MagicString(new byte [] {182,128,150,180,16,189,225,218}, new byte [] {213,228,229,217,117,172,132,180})))
             {
-                ElementFind = "document.querySelector(\x22.biglist-container\x22)";
+                ElementFind = "document.querySelector(\".biglist-container\")";
             } else {
-                ElementFind = "document.querySelector(\x22.pretty-list-container\x22)";
+                ElementFind = "document.querySelector(\".pretty-list-container\")";
             }
             
             var End = (string) ExecuteAsyncScript($"{ElementFind}?.lastElementChild?.scrollIntoView();",true);
             bool IsNext = Log.chkIsNextPage.Checked;
-            int IsDelay = (int) Log.edtDelay.Value * 60;
+            int Delay = (int) Log.edtDelay.Value * 60;
             while (End != null)
             {
-                await Console.Error.WriteLineAsync($"finding : {End.ToString()}");
+                await Console.Error.WriteLineAsync($"finding : {End}");
                 Url = (string) await ExecuteScriptAsync("return window.location.href;");
                 if (Url.Contains(MagicString(new byte [] {55,244,232,15,103,198,138,149}, new byte [] {86,169,183,102,34,165,235,222})) && IsNext)
                 {
@@ -182,7 +178,7 @@ namespace Obsalin
                         } else {
                             ExecuteScript(MagicString(new byte [] {131,231,216,210,166,231,243,134,147,143,174,227,250,222,215,156,164,149}, new byte [] {224,147,143,182,206,133,170,231,206,192,201,142,157,172,174,174})).ToString();
                         }
-                        await Task.Delay( IsDelay );
+                        await Task.Delay( Delay );
                         var Result = ExecuteScript(MagicString(new byte [] {252,235,246,218,182,253,226,151,233,172,132,250,230,235,194,171,252,204,144}, new byte [] {158,130,138,158,198,143,142,194,138,177,235,158,145,157,175,200,156,202}));
                         if ( Result.ToString() == "" )
                         {
@@ -211,12 +207,11 @@ namespace Obsalin
             {
 
                 var Total = (long) ExecuteScript(MagicString(new byte [] {159,232,246,157,227,134,247,216,154,232,133,200,234,246}, new byte [] {242,136,147,216,142,246,133,191,243,136,165,168,135,147}));
-                var i = 1;
                 await InvokeJScript(ExecuteScript(MagicString(new byte [] {239,254,193,231,156,231,255,234,211,195,213,254,204,227,220,233,131,214,238,222,194,251,209,207,213,214,202,172,221,234}, new byte [] {136,156,128,132,163,129,144,213,187,129,132,143,158,137,169,135,233,181,151,177,189,181,184,165,154,169,168,216}),ToolName), Auto:false);
                 await Task.Delay(55);
                 AddLog(String.Format(MagicString(new byte [] {8,198,233,38,31,216,250,243,237,108,62,253,227,139,157,215}, new byte [] {73,172,191,76,99,191,162,204,194,55,91,170,171,237}), Total.ToMoney().Replace(MagicString(new byte [] {47,157,226,137,9}, new byte [] {118,232,182,247,109}), MagicString(new byte [] {6,26,155,232,180,227}, new byte [] {116,114,74,137,221,141}))));
 
-                for (i = 1; i <= Total; i++)
+                for (var i = 1; i <= Total; i++)
                 {
                     await GetDetail();
                     Result.StatusStrip("Status", "Current ID " + i);
@@ -240,8 +235,8 @@ namespace Obsalin
             var ResultData = (String) ExecuteScript(Module1.SERT(Resources.GetDetailsData,-3),ToolName,Log.Category.SelectedValue,Log.edtDirectuy.Checked);
             if (!string.IsNullOrEmpty(ResultData))
             {
-                var Arr = sys.jsonToDynamic(ResultData);
-                Result.AddRow(Arr.Img, Arr.Title, Arr.Address, Arr.City, Arr.Price, Arr.Contact, Arr.Publish, Arr.Urls, Arr.Details, Arr.Id);
+                var Row = sys.jsonToDynamic(ResultData);
+                Result.AddRow(Row.Img, Row.Title, Row.Address, Row.City, Row.Price, Row.Contact, Row.Publish, Row.Urls, Row.Details, Row.Id);
             }
         }
 

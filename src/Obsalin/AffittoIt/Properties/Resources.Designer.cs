@@ -37,9 +37,7 @@ namespace Obsalin.AffittoIt.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-					string @as = "";
-					int by = 1650981085;
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::Module1.SERT(@as, by), typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::Module1.SERT("", 1650981085), typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
